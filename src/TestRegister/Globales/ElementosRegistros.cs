@@ -1,0 +1,6 @@
+namespace TestRegister.Globales
+{
+    public class ElementosRegistros
+    {
+    }
+}
