@@ -44,7 +44,7 @@ namespace TestRegister
             lblLicencias.Text = "";
             lblProceso.Content = "";
             JalviRen.RegEdit reg = new RegEdit();
-            string estadoregister= reg.Read_Registry("register");
+            string estadoregister= reg.Read_Registry("Register");
             if(string.IsNullOrEmpty(estadoregister))
             { clNumeroRegistro.Text = "DEMO"; } else { clNumeroRegistro.Text = estadoregister; }
 
@@ -245,11 +245,12 @@ namespace TestRegister
         }
         private void Window_KeyDown(object sender, KeyEventArgs e)
         {
+            if (e.Key == Key.Escape) { Close(); }
         }
 
         private void clNumeroRegistro_KeyDown(object sender, KeyEventArgs e)
         {
-
+            if (e.Key == Key.Enter) { Button_Click(BotVerificar, e); }
         }
 
 
