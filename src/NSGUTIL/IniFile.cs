@@ -16,18 +16,14 @@ namespace NSGUTIL
 
         public string Read(string Key, string Section)
         {
-            if (!File.Exists(Path))
-            {
-                return "";
-            }
-            List<string> lineas = new List<string>(File.ReadAllLines(Path));
+            List<string> lineas = Lineas();
             int linea = BuscaClave(lineas, Key, Section, out _);
             return linea < 0 ? "" : lineas[linea].Substring(lineas[linea].IndexOf('=') + 1).Trim();
         }
 
         public void Write(string Key, string Value, string Section)
         {
-            List<string> lineas = File.Exists(Path) ? new List<string>(File.ReadAllLines(Path)) : new List<string>();
+            List<string> lineas = Lineas();
             int linea = BuscaClave(lineas, Key, Section, out int finSeccion);
             if (linea >= 0)
             {
@@ -43,6 +39,12 @@ namespace NSGUTIL
                 lineas.Add(Key + "=" + Value);
             }
             File.WriteAllLines(Path, lineas);
+        }
+
+        // Lineas del fichero; ninguna si no existe
+        List<string> Lineas()
+        {
+            return File.Exists(Path) ? new List<string>(File.ReadAllLines(Path)) : new List<string>();
         }
 
         // Linea de la clave dentro de su seccion, o -1; finSeccion: donde acaba la seccion (tras su ultima linea con texto), o -1 si no esta
