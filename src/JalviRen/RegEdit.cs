@@ -20,13 +20,15 @@ namespace JalviRen
             }
             try
             {
-                RegistryKey regkeyAppName = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\NSN\"+ Programa + "\\"+ seccion);
-                if (regkeyAppName != null)
+                using (RegistryKey regkeyAppName = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\NSN\"+ Programa + "\\"+ seccion))
                 {
-                    object objResult = regkeyAppName.GetValue(key);
-                    if (objResult != null)
+                    if (regkeyAppName != null)
                     {
-                        resultado = objResult.ToString();
+                        object objResult = regkeyAppName.GetValue(key);
+                        if (objResult != null)
+                        {
+                            resultado = objResult.ToString();
+                        }
                     }
                 }
             }
@@ -50,13 +52,17 @@ namespace JalviRen
             }
             if (Registry.CurrentUser.GetValue(@"SOFTWARE\NSN\" + Programa + "\\" + seccion, key) == null)
             {
-                RegistryKey regkeyAppName = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\NSN\" + Programa + "\\" + seccion);
-                regkeyAppName.SetValue(key, Value);
+                using (RegistryKey regkeyAppName = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\NSN\" + Programa + "\\" + seccion))
+                {
+                    regkeyAppName.SetValue(key, Value);
+                }
             }
             else
             {
-                RegistryKey regkeyAppName2 = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\NSN\" + Programa + "\\" + seccion);
-                regkeyAppName2.SetValue(key, Value);
+                using (RegistryKey regkeyAppName2 = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\NSN\" + Programa + "\\" + seccion))
+                {
+                    regkeyAppName2.SetValue(key, Value);
+                }
             }
         }
     }
