@@ -36,7 +36,7 @@ namespace JalviRen
             { }
             return resultado;
         }
-        public void Save_REgistry(string key, string Value, string Section = null, string Default = null, string Program = null)
+        public void Save_Registry(string key, string Value, string Section = null, string Default = null, string Program = null)
         {
             string resultado = "";
             string seccion = "Settings";

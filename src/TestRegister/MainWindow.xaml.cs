@@ -97,8 +97,8 @@ namespace TestRegister
                     IniFile ini2 = new IniFile(Direc + "\\apunt00.nsc");
                     string tokenPredet = ini2.Read("IndexVenta", "SelfBuy");
                     // Actualizamos el registry
-                    reg.Save_REgistry("Register", clNumeroRegistro.Text);
-                    reg.Save_REgistry("TokenRegister", tokenPredet);
+                    reg.Save_Registry("Register", clNumeroRegistro.Text);
+                    reg.Save_Registry("TokenRegister", tokenPredet);
 
                     BotOpcionReinciarLicencias.Visibility = Visibility.Collapsed;
                     BotVerificar.Content = "Todo Correcto. Pulse aquí para Continuar";
@@ -113,8 +113,8 @@ namespace TestRegister
 
             if (clNumeroRegistro.Text.Trim().ToUpper().Equals("DEMO"))
             {
-                reg.Save_REgistry("Register", "DEMO");
-                reg.Save_REgistry("TokenRegister", tokenRegedit);
+                reg.Save_Registry("Register", "DEMO");
+                reg.Save_Registry("TokenRegister", tokenRegedit);
                 IniFile ini = new IniFile(Direc + "\\apunt00.nsc");
                 ini.Write("IndexVenta", tokenFolder, "SelfBuy");
                 lblProceso.Content = "Se ha Registrado Correctamente";
@@ -148,7 +148,7 @@ namespace TestRegister
                     {
                         lblProceso.Content = "REGISTRO INVÁLIDO";
                         lblEmpresa.Text = "Debe consultar con su soporte Técnico.";
-                    reg.Save_REgistry("TokenRegister", tokenRegedit);
+                    reg.Save_Registry("TokenRegister", tokenRegedit);
                     IniFile ini = new IniFile(Direc + "\\apunt00.nsc");
                     ini.Write("IndexVenta", tokenFolder, "SelfBuy");
                     BotOpcionReinciarLicencias.Visibility = Visibility.Collapsed;
@@ -158,7 +158,7 @@ namespace TestRegister
                     }
                     else if (DatosCliente[0].ClientesId.Equals("-101"))
                     {
-                    reg.Save_REgistry("TokenRegister", tokenRegedit);
+                    reg.Save_Registry("TokenRegister", tokenRegedit);
                     IniFile ini = new IniFile(Direc + "\\apunt00.nsc");
                     ini.Write("IndexVenta", tokenFolder, "SelfBuy");
                     lblProceso.Content = "EL REGISTRO HA SUPERADO EL LÍMITE DE LICENCIAS";
@@ -175,8 +175,8 @@ namespace TestRegister
                         BotVerificar.Content = "Todo Correcto. Pulse aquí para Continuar";
                         foreach (var item in DatosCliente[0].Registros)
                         {
-                            reg.Save_REgistry("Register", item.NumeroRegistro.Trim());
-                            reg.Save_REgistry("TokenRegister", item.token.Trim());
+                            reg.Save_Registry("Register", item.NumeroRegistro.Trim());
+                            reg.Save_Registry("TokenRegister", item.token.Trim());
                             lblLicencias.Text = "Tiene " + item.NumeroLicencias + " Licencias Adquiridas";
                             IniFile ini = new IniFile(Direc + "\\apunt00.nsc");
                             ini.Write("IndexVenta", item.token.Trim(), "SelfBuy");

@@ -13,9 +13,9 @@ namespace TestRegister.Tests
         public void RegEdit_GuardaYLeeEnSuSitio()
         {
             RegEdit reg = new RegEdit();
-            reg.Save_REgistry("Register", "R-1234");
-            reg.Save_REgistry("Register", "R-5678", "Otra");
-            reg.Save_REgistry("Register", "R-9999", "Ignorada", null, "TestRegister_Pruebas");
+            reg.Save_Registry("Register", "R-1234");
+            reg.Save_Registry("Register", "R-5678", "Otra");
+            reg.Save_Registry("Register", "R-9999", "Ignorada", null, "TestRegister_Pruebas");
 
             Assert.Equal("R-1234", reg.Read_Registry("Register"));
             Assert.Equal("R-5678", reg.Read_Registry("Register", "Otra"));
@@ -30,11 +30,11 @@ namespace TestRegister.Tests
             string carpeta = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(carpeta);
             RegEdit reg = new RegEdit();
-            reg.Save_REgistry("IdEmpresa", "7");
-            reg.Save_REgistry("Direc", carpeta);
-            reg.Save_REgistry("DirEX", carpeta + "EX");
-            reg.Save_REgistry("Comun", carpeta + "COM");
-            reg.Save_REgistry("NamEM", "Empresa de Pruebas");
+            reg.Save_Registry("IdEmpresa", "7");
+            reg.Save_Registry("Direc", carpeta);
+            reg.Save_Registry("DirEX", carpeta + "EX");
+            reg.Save_Registry("Comun", carpeta + "COM");
+            reg.Save_Registry("NamEM", "Empresa de Pruebas");
 
             short IdEmpresa = 0;
             string Direc = "", DirEX = "", Comun = "", NamEM = "";
