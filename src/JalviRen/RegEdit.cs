@@ -38,7 +38,6 @@ namespace JalviRen
         }
         public void Save_Registry(string key, string Value, string Section = null, string Default = null, string Program = null)
         {
-            string resultado = "";
             string seccion = "Settings";
             string Programa = "Contanet_Gestion";
             if (Section != null)
@@ -59,9 +58,9 @@ namespace JalviRen
             }
             else
             {
-                using (RegistryKey regkeyAppName2 = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\NSN\" + Programa + "\\" + seccion))
+                using (RegistryKey regkeyAppName = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\NSN\" + Programa + "\\" + seccion))
                 {
-                    regkeyAppName2.SetValue(key, Value);
+                    regkeyAppName.SetValue(key, Value);
                 }
             }
         }
